@@ -17,6 +17,8 @@ class Program
         {
             var lineParts = inLine.Split(
                 new char[] { '=' });
+            if (lineParts.Length < 2)
+                continue; // skip lines with no '=' sign.
             lineParts[0] = lineParts[0].Trim();
             lineParts[1] = lineParts[1].Trim();
             {
