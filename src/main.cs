@@ -37,11 +37,11 @@ class Program
                     out address);
             }
 
-            string sAssembl = string.Format(
+            string outLine = string.Format(
                 "al C:{0:X} .{1:S}", // example: al C:DEFA .label
                 address,            // DEFA, 57082 == 0xDEFA
                 lineParts[0]);        // label
-            outLines.Add(sAssembl);
+            outLines.Add(outLine);
         }
 
         File.WriteAllLines(args[1], outLines.ToArray());
