@@ -21,10 +21,8 @@ class Program
                 continue; // skip lines with no '=' sign.
             lineParts[0] = lineParts[0].Trim();
             lineParts[1] = lineParts[1].Trim();
-            {
-                if (inLine[0] == 'k' || inLine[0] == 'K')
-                    continue; // skip constants.
-            }
+            if (inLine[0] == 'k' || inLine[0] == 'K')
+                continue; // skip constants.
 
             int address = 0;
             if (!int.TryParse(lineParts[1], out address))
